@@ -6,11 +6,11 @@ public class testDegatEnnemi : MonoBehaviour {
 	public float degatsCoup = 50;
 
 	/// <summary>
-	/// Debug helper: it hits every child of EnemisList for a fixed 50, ignoring degatsCoup.
+	/// Debug helper: it hits every child of EnemisList for degatsCoup.
 	/// </summary>
 	public void donnerDegatEnnemi(){
 		foreach (Transform enemi in EnemisList.transform) {
-			enemi.transform.GetComponent<EnnemiScript> ().addDegatEnemi (50);
+			enemi.transform.GetComponent<EnnemiScript> ().addDegatEnemi (degatsCoup);
 		}
 	}
 	
