@@ -49,10 +49,7 @@ public class JobsTests : SceneTests {
 
 	[Fact]
 	public void AlertSwitchesTheMusicUntilTheEnemyDies(){
-		spawn ();
-		EnnemiScript first = far ();
-		goNear (first, 0, -5);
-		Assert.True (GameScene.RunUntil (() => first.alerteMode, 5));
+		EnnemiScript first = alerted ();
 		Assert.Equal ("music2", GameScene.music.clip.name);
 		first.addDegatEnemi (100);
 		Assert.Equal ("music1", GameScene.music.clip.name);
@@ -77,18 +74,15 @@ public class JobsTests : SceneTests {
 
 	[Fact]
 	public void EnemyBitesUpCloseAndSpitsFromAfar(){
-		spawn ();
-		EnnemiScript first = far ();
-		goNear (first, 0, -5);
-		GameScene.RunUntil (() => first.alerteMode, 5);
+		EnnemiScript first = alerted ();
 		goNear (first, 0, -1.5f);
 		Assert.True (GameScene.RunUntil (() => hero.life == 90, 30));
 		Assert.Equal (0, state (first));
 		goNear (first, 0, -4);
-		Assert.True (GameScene.RunUntil (() => GameObject.Find ("ScorpionProjectile(Clone)") != null, 30));
+		Assert.True (GameScene.RunUntil (() => projectile () != null, 30));
 		Assert.Equal (1, state (first));
 		Assert.True (GameScene.RunUntil (() => hero.life == 85, 60));
-		Assert.Null (GameObject.Find ("ScorpionProjectile(Clone)"));
+		Assert.Null (projectile ());
 		first.onlyCac = true;
 		GameScene.Step ();
 		Assert.Equal (2, state (first));

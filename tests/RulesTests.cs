@@ -76,14 +76,11 @@ public class RulesTests : SceneTests {
 
 	[Fact]
 	public void AProjectileVanishesOnAWall(){
-		spawn ();
-		EnnemiScript first = far ();
-		goNear (first, 0, -5);
-		GameScene.RunUntil (() => first.alerteMode, 5);
+		EnnemiScript first = alerted ();
 		goNear (first, 0, -4);
-		Assert.True (GameScene.RunUntil (() => GameObject.Find ("ScorpionProjectile(Clone)") != null, 30));
+		Assert.True (GameScene.RunUntil (() => projectile () != null, 30));
 		GameScene.wall.transform.position = first.transform.position + new Vector3 (0, -2);
-		Assert.True (GameScene.RunUntil (() => GameObject.Find ("ScorpionProjectile(Clone)") == null, 30));
+		Assert.True (GameScene.RunUntil (() => projectile () == null, 30));
 		Assert.Equal (100, hero.life);
 	}
 }

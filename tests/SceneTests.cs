@@ -35,6 +35,17 @@ public abstract class SceneTests {
 	protected EnnemiScript far(){
 		return enemies ().Find (e => e.idLocation == 1);
 	}
+	// the enemy of group 1, once it has seen the player in front of it
+	protected EnnemiScript alerted(){
+		spawn ();
+		EnnemiScript first = far ();
+		goNear (first, 0, -5);
+		Assert.True (GameScene.RunUntil (() => first.alerteMode, 5));
+		return first;
+	}
+	protected static GameObject projectile(){
+		return GameObject.Find ("ScorpionProjectile(Clone)");
+	}
 	protected static int state(MonoBehaviour script){
 		return script.GetComponent<Animator> ().GetInteger ("state");
 	}
