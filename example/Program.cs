@@ -53,6 +53,12 @@ public static class Program {
 		GameScene.RunUntil (() => bottle == null, 5);
 		Console.WriteLine ("the bottle heals and vanishes: life " + life + " -> " + hero.life);
 
+		foreach (Transform enemi in manager.EnemiesParent.transform) {
+			first = enemi.GetComponent<EnnemiScript> ();
+		}
+		goNear (first, -5);
+		GameScene.RunUntil (() => first.alerteMode, 10);
+		Console.WriteLine ("the enemy of group " + first.idLocation + " sees the player: music " + GameScene.music.clip.name);
 		GameScene.world.GetComponent<testDegatEnnemi> ().donnerDegatEnnemi ();
 		GameScene.RunUntil (() => manager.nbrTotalEnnemis () == 0, 20);
 		GameScene.Step ();
