@@ -96,10 +96,7 @@ namespace UnityEngine {
 			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
 			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
 		}
-		public Transform parent {
-			get { return parentTransform; }
-			set { SetParent(value); }
-		}
+		public Transform parent { get { return parentTransform; } }
 		public void SetParent(Transform newParent){
 			Vector3 world = position;
 			if (parentTransform != null) {
