@@ -35,10 +35,7 @@ namespace UnityEngine {
 			joining.Clear();
 			List<MonoBehaviour> fresh = All<MonoBehaviour>().FindAll(b => !b.started);
 			foreach (MonoBehaviour b in fresh) {
-				if (!b.awoken) {
-					b.awoken = true;
-					send(b, "Awake");
-				}
+				send(b, "Awake");
 			}
 			foreach (MonoBehaviour b in fresh) {
 				b.started = true;

@@ -79,7 +79,7 @@ namespace UnityEngine {
 	}
 
 	public class MonoBehaviour : Component {
-		internal bool awoken, started;
+		internal bool started;
 		public void Invoke(string methodName, float time){
 			EngineHost.invokes.Add((Time.time + time, this, methodName));
 		}
