@@ -169,6 +169,14 @@ public static class GameScene {
 		return done ();
 	}
 
+	// the player steps to the given offset from the script's object
+	public static void goNear(MonoBehaviour script, float dx, float dy){
+		player.transform.position = script.transform.position + new Vector3 (dx, dy);
+	}
+	public static int state(MonoBehaviour script){
+		return script.GetComponent<Animator> ().GetInteger ("state");
+	}
+
 	// A clip starts when the state changes (the state an Animator holds when first seen is no new clip) and plays once.
 	static void play<T>(T script, Dictionary<int, Action<T>[]> clips) where T : MonoBehaviour {
 		Animator animator = script.GetComponent<Animator> ();

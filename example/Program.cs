@@ -1,5 +1,6 @@
 using System;
 using UnityEngine;
+using static GameScene;
 
 /// <summary>
 /// The start: builds the game's scene and plays it once, moving the player as a person would and
@@ -20,23 +21,23 @@ public static class Program {
 		foreach (Transform enemi in manager.EnemiesParent.transform) {
 			first = first ?? enemi.GetComponent<EnnemiScript> ();
 		}
-		goNear (first, -5);
+		goNear (first, 0, -5);
 		GameScene.RunUntil (() => first.alerteMode, 10);
 		Console.WriteLine ("the player is seen: alert " + first.alerteMode + ", enemy state " + state (first) + " (chase), music " + GameScene.music.clip.name);
 
 		float life = hero.life;
-		goNear (first, -1.5f);
+		goNear (first, 0, -1.5f);
 		GameScene.RunUntil (() => hero.life < life, 50);
 		Console.WriteLine ("bitten: life " + life + " -> " + hero.life + ", slider " + hero.healthSlider.value);
 
 		life = hero.life;
-		goNear (first, -4);
+		goNear (first, 0, -4);
 		GameScene.RunUntil (() => GameObject.Find ("ScorpionProjectile(Clone)") != null, 50);
 		Console.WriteLine ("the enemies spit (state " + state (first) + ")");
 		GameScene.RunUntil (() => GameObject.Find ("ScorpionProjectile(Clone)") == null, 100);
 		Console.WriteLine ("the projectiles hit: life " + life + " -> " + hero.life);
 
-		goNear (first, -1.5f);
+		goNear (first, 0, -1.5f);
 		GameScene.Step ();
 		GameScene.attack.attack (60);
 		Console.WriteLine ("the player strikes: enemy life " + first.life + ", state " + state (first) + " (hit)");
@@ -56,7 +57,7 @@ public static class Program {
 		foreach (Transform enemi in manager.EnemiesParent.transform) {
 			first = enemi.GetComponent<EnnemiScript> ();
 		}
-		goNear (first, -5);
+		goNear (first, 0, -5);
 		GameScene.RunUntil (() => first.alerteMode, 10);
 		Console.WriteLine ("the enemy of group " + first.idLocation + " sees the player: music " + GameScene.music.clip.name);
 		GameScene.world.GetComponent<testDegatEnnemi> ().donnerDegatEnnemi ();
@@ -82,13 +83,5 @@ public static class Program {
 		}
 		GameScene.RunUntil (() => GameScene.panelFinish.activeSelf, 20);
 		Console.WriteLine ("the boss is dead (state " + state (boss) + "): victory panel " + GameScene.panelFinish.activeSelf);
-	}
-
-	// the player steps in front of the enemy, dy below it
-	static void goNear(EnnemiScript enemi, float dy){
-		GameScene.player.transform.position = enemi.transform.position + new Vector3 (0, dy);
-	}
-	static int state(MonoBehaviour script){
-		return script.GetComponent<Animator> ().GetInteger ("state");
 	}
 }

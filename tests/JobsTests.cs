@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static GameScene;
 
 /// <summary>One test for each job of the scripts, through the example's scene and its loop.</summary>
 public class JobsTests : SceneTests {

@@ -2,6 +2,7 @@ using System.IO;
 using System.Text.RegularExpressions;
 using UnityEngine;
 using Xunit;
+using static GameScene;
 
 /// <summary>The rules that the jobs rest on.</summary>
 public class RulesTests : SceneTests {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using Xunit;
+using static GameScene;
 
 // the tests share the stand-in's one scene
 [assembly: CollectionBehavior (DisableTestParallelization = true)]
@@ -45,12 +46,6 @@ public abstract class SceneTests {
 	}
 	protected static GameObject projectile(){
 		return GameObject.Find ("ScorpionProjectile(Clone)");
-	}
-	protected static int state(MonoBehaviour script){
-		return script.GetComponent<Animator> ().GetInteger ("state");
-	}
-	protected static void goNear(MonoBehaviour script, float dx, float dy){
-		GameScene.player.transform.position = script.transform.position + new Vector3 (dx, dy);
 	}
 	protected static void strike(MonoBehaviour script, float degat){
 		goNear (script, 0, 1.5f);
