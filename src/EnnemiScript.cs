@@ -78,6 +78,10 @@ public class EnnemiScript : MonoBehaviour {
 	}
 
 	public void addDegatEnemi(float degat){
+		// already dying: further hits do not run the death again
+		if (life <= 0) {
+			return;
+		}
 		life -= degat;
 		if (life <= 0) {
 			lancerAnimationMort ();

@@ -104,6 +104,11 @@ public class JobsTests : SceneTests {
 		Assert.Equal (4, state (first));
 		Assert.NotNull (GameObject.Find ("Blood(Clone)"));
 		Assert.NotNull (GameObject.Find ("HealBottle(Clone)"));
+		// a hit during the death animation leaves no second stain
+		GameObject.Find ("Blood(Clone)").name = "first stain";
+		GameScene.attack.attack (70);
+		GameScene.Step ();
+		Assert.Null (GameObject.Find ("Blood(Clone)"));
 	}
 
 	[Fact]
