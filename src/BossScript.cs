@@ -200,8 +200,9 @@ public class BossScript : MonoBehaviour {
 	}
 	public void lancerAnimationMort(){
 		// Setting actionEnCours prevents any further action choice while the death animation
-		// plays.
+		// plays, and the stun's end no longer comes to undo it.
 		actionEnCours=true;
+		CancelInvoke ("finishRun");
 		transform.GetComponent<Animator> ().SetInteger ("state", 6);
 	}
 	//partie avec les trigger qui gèrent les deplacements associés

@@ -161,6 +161,8 @@ public class JobsTests : SceneTests {
 		Assert.Equal (-100, boss.sliderLifeBoss.value);
 		Assert.Equal (6, state (boss));
 		Assert.True (GameScene.RunUntil (() => GameScene.panelFinish.activeSelf, 20));
+		// the stun's end does not wake the dead boss
+		Assert.False (GameScene.RunUntil (() => state (boss) != 6 || !boss.actionEnCours, 600));
 	}
 
 	[Fact]

@@ -83,6 +83,9 @@ namespace UnityEngine {
 		public void Invoke(string methodName, float time){
 			EngineHost.invokes.Add((Time.time + time, this, methodName));
 		}
+		public void CancelInvoke(string methodName){
+			EngineHost.invokes.RemoveAll(i => i.target == this && i.method == methodName);
+		}
 	}
 
 	/// <summary>Positions follow the parent; rotation is kept but moves nothing.</summary>
