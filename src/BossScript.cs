@@ -132,9 +132,7 @@ public class BossScript : MonoBehaviour {
 	/// </summary>
 	public void lancerLaCourseRun(){
 		Vector3 deplacement = _player.transform.position - transform.position;
-		float maVar = deplacement.magnitude;
-		Vector3 appel = deplacement / maVar;
-		directionJoueur = appel;
+		directionJoueur = deplacement / deplacement.magnitude;
 		runLittlePoney = true;
 		zoneCourse.SetActive (true);
 	}
