@@ -47,9 +47,9 @@ public class EnnemisManager : MonoBehaviour {
 				}
 			}
 			if (!dejaCree) {
-				int l = int.Parse (spawnLocation.name);
+				int idLocation = int.Parse (spawnLocation.name);
 				// The id also indexes spawnLocationEnemiesMax, so ids must run from 0 to Count-1.
-				Location unLocation = new Location (l, spawnLocationEnemiesMax [l]);
+				Location unLocation = new Location (idLocation, spawnLocationEnemiesMax [idLocation]);
 				unLocation.spawnLocation.Add (spawnLocation);
 				_ListLocation.Add (unLocation);
 			}
