@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public static class GlobalValues
 {
-	public static UnityEngine.KeyCode upKey;
-	public static UnityEngine.KeyCode downKey;
-	public static UnityEngine.KeyCode leftKey;
-	public static UnityEngine.KeyCode rightKey;
-	public static UnityEngine.KeyCode drawKey;
-	public static UnityEngine.KeyCode lightKey;
-	public static UnityEngine.KeyCode special1;
-	public static UnityEngine.KeyCode special2;
+	public static KeyCode upKey;
+	public static KeyCode downKey;
+	public static KeyCode leftKey;
+	public static KeyCode rightKey;
+	public static KeyCode drawKey;
+	public static KeyCode lightKey;
+	public static KeyCode special1;
+	public static KeyCode special2;
 
 	public static float musicLevel;
 	public static float soundLevel;
