@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;//Pour la slider partie 6
+using UnityEngine.UI;//Pour la slider
 
 /// <summary>
 /// Boss state machine driven by trigger zones and animation events; it can only take damage while

@@ -1,5 +1,5 @@
 using UnityEngine;
-using UnityEngine.UI;//Pour la slider partie 6
+using UnityEngine.UI;//Pour la slider
 
 public class playerInfo : MonoBehaviour {
 	public float life = 100;
